@@ -20,7 +20,7 @@ namespace 特投背单词
         string ch;//中文解释
         int num;//单词的index
         string word;//当前选中单词
-        public OleDbConnection conn = new OleDbConnection(@"provider=Microsoft.Jet.OLEDB.4.0;data source=" + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf('\\')) + @"\words.mdb");
+        public OleDbConnection conn = new OleDbConnection(@"provider=Microsoft.Jet.OLEDB.4.0;data source=" + Application.StartupPath + @"\words.mdb");
         int lastSel = 1;
         public bool importing = false;
         public Form1()
