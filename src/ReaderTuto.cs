@@ -387,7 +387,7 @@ public class Teldevex
 	{
 		int d = (int)DateTime.Now.Ticks;
 		Random r1 = new Random(d * ++i);
-		int seed = r1.Next(50);
+		int seed = r1.Next();
 		return new Random(seed).Next(a, b);
 	}
 

@@ -167,9 +167,10 @@ namespace 特投背单词
                 try
                 {
                     // Expected line format: an optional leading "*", then the English, "|", the
-                    // Chinese. A "*" marks the word as known (mark "1"). A line with no "|" makes
-                    // ss[1] throw IndexOutOfRangeException, which this catch does not handle.
+                    // Chinese. A "*" marks the word as known (mark "1"). A line with no "|" is
+                    // skipped, as a failed insert is.
                     string[] ss = item.Split('|');
+                    if (ss.Length < 2) continue;
                     string sql = "insert into 单词 (英文,中文,标记) values (?,?,?)";
                     OleDbCommand cmd = new OleDbCommand(sql, conn);
                     cmd.Parameters.AddWithValue("@英文", ss[0].Trim().TrimStart('*'));
