@@ -1,0 +1,20 @@
+using System;
+using Xunit;
+using Xunit.Runner.InProc.SystemConsole;
+
+// The tests share one window of the program.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Program
+{
+	// "--program MODE" starts the program as a user would (Ui.Program); anything else runs the tests.
+	static int Main(string[] args)
+	{
+		if (args.Length == 2 && args[0] == "--program")
+			return Ui.Program(args[1]);
+		int result = ConsoleRunner.Run(args).GetAwaiter().GetResult();
+		// Teldevex's threads never end: the program ends them the same way (Teldevex.Exit).
+		Environment.Exit(result);
+		return result;
+	}
+}
