@@ -20,31 +20,37 @@ public class TeldevexTests
 	public void RegistrationRefusesWrongCodesAndTheProgramStaysUnregistered()
 	{
 		var form = Ui.Form;
-		Ui.Do(() => Clipboard.SetText("【特投激活码】0123456789"));
-		Ui.Until(() => Ui.LastSaid() == "特投背单词\n激活失败，激活码已过期。");
-
-		// Mono's X11 clipboard cannot be read from two threads at once: the watch on the clipboard
-		// is stopped, as the program stops it when it ends, before 离线方式 reads the clipboard.
-		var teldevex = (Teldevex)Ui.Field(form, "teldevex");
-		teldevex.Quit();
 		var offline = Ui.Get<ToolStripMenuItem>("离线方式FToolStripMenuItem");
-		string request = null;
-		Ui.Do(() =>
+		// Mono's X11 clipboard cannot be read from two threads at once: the program's watch on the
+		// clipboard is kept waiting on its answer while 离线方式 reads the clipboard.
+		Ui.Hold = "特投背单词\n激活失败，激活码已过期。";
+		try
 		{
-			Clipboard.SetText("你好");
-			offline.PerformClick();
-			request = Clipboard.GetText();
-		});
-		Assert.StartsWith("【注册申请】\r\n软件名称：特投背单词\r\n机器码：", request);
-		Assert.StartsWith("特投背单词\n已自动复制相关信息。", Ui.LastSaid());
+			Ui.Do(() => Clipboard.SetText("【特投激活码】0123456789"));
+			Ui.Until(() => Ui.LastSaid() == Ui.Hold);
 
-		Ui.Do(() =>
+			string request = null;
+			Ui.Do(() =>
+			{
+				Clipboard.SetText("你好");
+				offline.PerformClick();
+				request = Clipboard.GetText();
+			});
+			Assert.StartsWith("【注册申请】\r\n软件名称：特投背单词\r\n机器码：", request);
+			Assert.StartsWith("特投背单词\n已自动复制相关信息。", Ui.LastSaid());
+
+			Ui.Do(() =>
+			{
+				Clipboard.SetText("RALLATOR 0123456789");
+				offline.PerformClick();
+			});
+			Assert.Equal("特投背单词\n激活码错误。", Ui.LastSaid());
+		}
+		finally
 		{
-			Clipboard.SetText("RALLATOR 0123456789");
-			offline.PerformClick();
-		});
-		Assert.Equal("特投背单词\n激活码错误。", Ui.LastSaid());
-		Assert.Equal("", teldevex.GetSetting("register"));
+			Ui.Hold = null;
+		}
+		Assert.Equal("", ((Teldevex)Ui.Field(form, "teldevex")).GetSetting("register"));
 		Assert.EndsWith("未注册", form.Text);
 	}
 

@@ -15,7 +15,10 @@ using 特投背单词;
 static class Ui
 {
 	public static readonly List<string> Said = new List<string>();
+	static readonly HashSet<Form> seen = new HashSet<Form>();
 	static readonly HashSet<Form> answered = new HashSet<Form>();
+	// A box that says this is left open, its thread waiting, until Hold changes.
+	public static string Hold;
 	static readonly object starting = new object();
 	static bool child;
 	static Form1 form;
@@ -60,15 +63,19 @@ static class Ui
 		foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
 		{
 			var buttons = box.GetType().Name == "MessageBoxForm" ? (Button[])Field(box, "buttons") : null;
-			if (buttons == null || buttons[0] == null || !answered.Add(box))
+			if (buttons == null || buttons[0] == null)
 				continue;
 			string said = box.Text + "\n" + Field(box, "msgbox_text");
-			lock (Said)
-				Said.Add(said);
-			if (child)
-				Console.WriteLine(said);
+			if (seen.Add(box))
+			{
+				lock (Said)
+					Said.Add(said);
+				if (child)
+					Console.WriteLine(said);
+			}
 			// On the box's own thread: a box from a background thread waits in that thread's loop.
-			box.BeginInvoke((Action)buttons[0].PerformClick);
+			if (said != Hold && answered.Add(box))
+				box.BeginInvoke((Action)buttons[0].PerformClick);
 		}
 	}
 

@@ -68,16 +68,17 @@ public class WordBankTests
 	[Fact]
 	public void AnotherWordAndTheChoicesComeFromTheWholeBank()
 	{
-		Ui.Bank(Enumerable.Range(1, 120).Select(i => "w" + i + "|词" + i).ToArray());
+		// Ten words to learn, so that the list does not scroll, and 110 known ones.
+		Ui.Bank(Enumerable.Range(1, 120).Select(i => (i > 10 ? "*" : "") + "w" + i + "|词" + i).ToArray());
 		var words = new HashSet<string>();
 		var choices = new HashSet<string>();
-		for (int i = 0; i < 300; i++)
+		for (int i = 0; i < 200; i++)
 		{
 			Click("button_huan");
 			words.Add(Label());
 			choices.UnionWith(Ui.Choices());
 		}
-		Assert.True(words.Count > 60, words.Count + " words drawn");
+		Assert.Equal(10, words.Count);
 		Assert.True(choices.Count > 60, choices.Count + " choices drawn");
 	}
 
