@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Xunit;
 using Xunit.Runner.InProc.SystemConsole;
 
@@ -13,6 +14,8 @@ static class Program
 		if (args.Length == 2 && args[0] == "--program")
 			return Ui.Program(args[1]);
 		int result = ConsoleRunner.Run(args).GetAwaiter().GetResult();
+		if (Directory.Exists(Ui.Folders))
+			Directory.Delete(Ui.Folders, true);
 		// Teldevex's threads never end: the program ends them the same way (Teldevex.Exit).
 		Environment.Exit(result);
 		return result;

@@ -175,9 +175,11 @@ static class Ui
 
 	// A folder of its own holding a copy of the program without its word bank: this test program
 	// named 背单词.exe, with the program's launcher named 背单词 to match.
+	public static readonly string Folders = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
 	public static string NewFolder()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+		string dir = Path.Combine(Folders, Guid.NewGuid().ToString());
 		Directory.CreateDirectory(Path.Combine(dir, "home"));
 		foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => !f.EndsWith("words.mdb")))
 			File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
