@@ -58,16 +58,8 @@ public class TeldevexTests
 	public void SettingsSurviveARestart()
 	{
 		string dir = Ui.NewFolder();
-		foreach (string mode in new[] { "settings", "close" })
-		{
-			var output = new StringBuilder();
-			using (var program = Ui.Start(dir, mode, output))
-			{
-				Assert.True(program.WaitForExit(60000));
-				program.WaitForExit();
-			}
-			Assert.Contains("英译汉=False 汉译英=True move=False update=False", Ui.Text(output));
-		}
+		Ui.StartToEnd(dir, "settings");
+		Assert.Contains("英译汉=False 汉译英=True move=False update=False", Ui.StartToEnd(dir, "close"));
 	}
 
 	[Fact]

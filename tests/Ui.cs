@@ -208,6 +208,19 @@ static class Ui
 		return p;
 	}
 
+	// Starts the program in that folder and waits for it to end; gives its output.
+	public static string StartToEnd(string dir, string mode)
+	{
+		var output = new StringBuilder();
+		using (var program = Start(dir, mode, output))
+		{
+			Assert.True(program.WaitForExit(60000));
+			program.WaitForExit();
+			Assert.Equal(0, program.ExitCode);
+		}
+		return Text(output);
+	}
+
 	public static string Text(StringBuilder output)
 	{
 		lock (output)

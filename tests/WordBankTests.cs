@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using 特投背单词;
@@ -138,13 +137,7 @@ public class WordBankTests
 	{
 		string dir = Ui.NewFolder();
 		File.WriteAllLines(Path.Combine(dir, "words.dat"), new[] { "apple |苹果 |", "", "*egg |蛋 |", "book|书" });
-		var output = new StringBuilder();
-		using (var program = Ui.Start(dir, "close", output))
-		{
-			Assert.True(program.WaitForExit(60000));
-			program.WaitForExit();
-		}
-		Assert.Contains("不会的(2)|已会的(1)", Ui.Text(output));
+		Assert.Contains("不会的(2)|已会的(1)", Ui.StartToEnd(dir, "close"));
 		Assert.False(File.Exists(Path.Combine(dir, "words.dat")));
 	}
 }
