@@ -87,7 +87,7 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
 	int in_section = 0, found_section = 0, written = 0;
 	FILE *f = fopen(path, "r"), *mem = open_memstream(&out, &out_size);
 	while (f && fgets(line, LINE, f)) {
-		char copy[LINE], *entry;
+		char copy[LINE];
 		strcpy(copy, line);
 		if (*trim(copy) == '[') {
 			if (in_section && !written) {
@@ -97,8 +97,7 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
 			in_section = is_section(copy, section);
 			found_section |= in_section;
 		} else if (in_section && !written) {
-			strcpy(copy, line);
-			if ((entry = value_of(copy, key))) {
+			if (value_of(copy, key)) {
 				fprintf(mem, "%s=%s\n", key, value);
 				written = 1;
 				continue;
