@@ -14,7 +14,7 @@ using 特投背单词;
 // their first button (是, 确定), keeping what each said: its caption, a line break, its text.
 static class Ui
 {
-	public static readonly List<string> Said = new List<string>();
+	static readonly List<string> Said = new List<string>();
 	static readonly HashSet<Form> seen = new HashSet<Form>();
 	static readonly HashSet<Form> answered = new HashSet<Form>();
 	// A box that says this is left open, its thread waiting, until Hold changes.
