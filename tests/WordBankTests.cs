@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.OleDb;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -79,6 +80,23 @@ public class WordBankTests
 		}
 		Assert.Equal(10, words.Count);
 		Assert.True(choices.Count > 60, choices.Count + " choices drawn");
+	}
+
+	[Fact]
+	public void ChoicesAreDrawnWhenDeletedWordsLeaveGapsInTheIds()
+	{
+		var form = Ui.Form;
+		Ui.Bank(bank.Select(w => w.Key + "|" + w.Value).ToArray());
+		// As 词库管理 does: the bank is edited outside the program, then reloaded.
+		Ui.Do(() =>
+		{
+			form.conn.Open();
+			new OleDbCommand("delete from 单词 where id<=3", form.conn).ExecuteNonQuery();
+			form.conn.Close();
+		});
+		Assert.True(form.BeginInvoke((Action)(() => { form.sw(); form.cnt(); })).AsyncWaitHandle.WaitOne(30000), "the quiz does not come back");
+		Assert.Equal("不会的(2)|已会的(0)", Ui.Combo());
+		Assert.All(Ui.Choices(), c => Assert.Contains(c, new[] { "狗", "蛋" }));
 	}
 
 	[Fact]

@@ -275,7 +275,7 @@ namespace 特投背单词
                 listBox_words.EndUpdate();
                 conn.Close();
                 // Picks a random word and builds the quiz for it. This needs the list to be filled
-                // first, and total to be set, because the distractors are drawn from 1..total.
+                // first.
                 button_huan_Click(null, null);
                 this.Text = title;
             }
@@ -300,6 +300,8 @@ namespace 特投背单词
                     英译汉EToolStripMenuItem.Checked ? "中文" : "英文",
                     num);
                 ch = new OleDbCommand(sql, conn).ExecuteScalar().ToString().Trim();
+                // The other choices are drawn by id up to the largest id, as deleted words leave gaps.
+                int maxid = (int)new OleDbCommand("select max(id) from 单词", conn).ExecuteScalar();
                 // Ran(0, 4) must return 0..3, the index of the button that gets the correct
                 // answer. Answers are later checked by comparing text against ch, not against t.
                 t = Teldevex.Ran(0, 4);
@@ -313,7 +315,7 @@ namespace 特投背单词
                         {
                             sql = string.Format("select {0} from 单词 where id={1}",
                                 英译汉EToolStripMenuItem.Checked ? "中文" : "英文",
-                                Teldevex.Ran(0, total) + 1);
+                                Teldevex.Ran(0, maxid) + 1);
                             try
                             {
                                 s = new OleDbCommand(sql, conn).ExecuteScalar().ToString().Trim();
