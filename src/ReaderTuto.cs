@@ -5,6 +5,7 @@ using System.Threading;
 using System.Security.Cryptography;
 using System.Text;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Data;
@@ -29,7 +30,6 @@ public class Teldevex
 	public string perc = "0";
 	public Teldevex(Form parent, int SoftNum, bool NeedReg=false,bool SingleFile=true, bool OnlyOnce=true, string vb=null, string vbs="Reged",int SoftReg=52)
 	{
-		Form.CheckForIllegalCrossThreadCalls = false;
 		this.parent = parent;
 		this.SoftNum = SoftNum.ToString();
         this.SoftReg = SoftReg.ToString();
@@ -82,18 +82,19 @@ public class Teldevex
 				Thread.Sleep(1000);
 			} while (!AutoUpdate);
 			AutoUpdate = false;
+			string title = null;
 			try
 			{
 				
 				WebClient web1 = new WebClient();
 		        web1.Credentials = CredentialCache.DefaultCredentials;
-				byte[] pageData = web1.DownloadData("http://www.rallator.example/archiver/?tid-" + SoftNum + ".html");
+				byte[] pageData = web1.DownloadData("https://www.rallator.example/archiver/?tid-" + SoftNum + ".html");
 				String ad = Encoding.UTF8.GetString(pageData);
 				int ax = ad.IndexOf('[');
 				int ay = ad.IndexOf(']');
 				int at = ad.IndexOf("<title>");
 				int az = ad.IndexOf("</title>");
-				if(!(at<ax&&ax<ay&&ay<az))return;
+				if(!(at<ax&&ax<ay&&ay<az))continue;
 				string ver1 = ad.Substring(ax + 1, ay - ax - 1);
 				ax = ad.IndexOf("更新记录：");
 				ay = ad.IndexOf(" 版本" + ver);
@@ -119,17 +120,23 @@ public class Teldevex
 					}
 					update = update.Substring(0,ay);
 				}
-				if (!ver.Equals(ver1) && MessageBox.Show(parent, "发现新版本，是否立即更新？\n\n" + update + "\n\n点击“是”将开始下载。", Application.ProductName + "（" + ver + " → " + ver1 + "）", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+				// The window is touched on its own thread only.
+				if (!ver.Equals(ver1) && (DialogResult)parent.Invoke((Func<DialogResult>)(() => MessageBox.Show(parent, "发现新版本，是否立即更新？\n\n" + update + "\n\n点击“是”将开始下载。", Application.ProductName + "（" + ver + " → " + ver1 + "）", MessageBoxButtons.YesNo, MessageBoxIcon.Information))) == DialogResult.Yes)
 				{
-					parent.Enabled = false;
-					parent.Text ="连接中...";
-					pageData = web1.DownloadData("http://www.rallator.example/forum.php?mod=viewthread&tid=" + SoftNum);
+					parent.Invoke((MethodInvoker)delegate
+					{
+						title = parent.Text;
+						parent.Enabled = false;
+						parent.Text ="连接中...";
+					});
+					pageData = web1.DownloadData("https://www.rallator.example/forum.php?mod=viewthread&tid=" + SoftNum);
 					ad = Encoding.UTF8.GetString(pageData);
 					ax = ad.IndexOf("binary.gif");
 					ad = ad.Substring(ax);
 					ax = ad.IndexOf("href=") +5;
 					ay = ad.IndexOf("target=") -2;
 					string downpath = ad.Substring(ax + 1, ay - ax - 1).Replace("&amp;","&");
+					if (!downpath.StartsWith("https://")) throw new WebException("下载地址未加密：" + downpath);
 					
 					WebClient web = new WebClient();
 					web.DownloadProgressChanged += new DownloadProgressChangedEventHandler(downperc);
@@ -139,10 +146,16 @@ public class Teldevex
 					{
 						File.Delete(tempname);
 					}
+					AsyncCompletedEventArgs done = null;
+					web.DownloadFileCompleted += (s, e) => done = e;
 					web.DownloadFileAsync(new Uri(downpath), tempname);
-					while(!perc.Equals("100"))Thread.Sleep(200);
-					if(singlefile)MessageBox.Show(parent, "下载完成。确定后将打开新版本，并覆盖旧版。" , Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-					else MessageBox.Show(parent, "下载完成。确定后将关闭软件，并安装新版本。" , Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					while(done == null)Thread.Sleep(200);
+					if (done.Error != null) throw done.Error;
+					parent.Invoke((MethodInvoker)delegate
+					{
+						if(singlefile)MessageBox.Show(parent, "下载完成。确定后将打开新版本，并覆盖旧版。" , Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+						else MessageBox.Show(parent, "下载完成。确定后将关闭软件，并安装新版本。" , Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					});
 					SaveSetting("Restarting", "1","name");
 					filepath = filepath.Replace (Environment.CurrentDirectory +"\\", "");
 					tempname=tempname.Replace (Environment.CurrentDirectory +"\\", "");
@@ -164,14 +177,25 @@ public class Teldevex
 					info.WindowStyle = ProcessWindowStyle.Hidden;
 					Process.Start(info);
 					
-					parent.Enabled = true;
-					parent.Close();
+					parent.Invoke((MethodInvoker)delegate
+					{
+						parent.Enabled = true;
+						parent.Close();
+					});
 				}
 
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-
+				// An update that fails once the window is given to it gives the window back and says why;
+				// the program's own end (Quit aborts this thread) is no failure.
+				if (title != null && !(ex is ThreadAbortException)) parent.Invoke((MethodInvoker)delegate
+				{
+					SaveSetting("Restarting", "0","name");
+					parent.Text = title;
+					parent.Enabled = true;
+					MessageBox.Show(parent, "更新失败：" + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				});
 			}
 		}
 	}
@@ -201,7 +225,10 @@ public class Teldevex
 	public void downperc(object sender, DownloadProgressChangedEventArgs e)
 	{
 		perc = e.ProgressPercentage.ToString();
-		parent.Text = ConvertBytes(e.BytesReceived)+ "/" + ConvertBytes(e.TotalBytesToReceive) + " " + (100.0*e.BytesReceived / e.TotalBytesToReceive).ToString("f1") + "%";
+		parent.Invoke((MethodInvoker)delegate
+		{
+			parent.Text = ConvertBytes(e.BytesReceived)+ "/" + ConvertBytes(e.TotalBytesToReceive) + " " + (100.0*e.BytesReceived / e.TotalBytesToReceive).ToString("f1") + "%";
+		});
 	}
 	public void GetPosition()
 	{
@@ -238,17 +265,17 @@ public class Teldevex
 				paste = paste.Replace("【特投激活码】", "").Replace("【一分钟有效】", "");
 				String myreg = "rallator" + DateTime.Now.Hour.ToString() + "Teldevex" + DateTime.Now.Minute.ToString() + "WYK";
 				myreg = md5(myreg) + md5(md5(myreg));
-				parent.Activate();
+				parent.Invoke((MethodInvoker)parent.Activate);
 				
 					if (paste.Equals(myreg))
 				{
-					MessageBox.Show(parent, "激活成功，确定后将重启程序。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					parent.Invoke((MethodInvoker)(() => MessageBox.Show(parent, "激活成功，确定后将重启程序。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information)));
 					SaveSetting("register",CorReg());
 					Restart();
 				}
 				else
 				{
-					MessageBox.Show(parent, "激活失败，激活码已过期。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					parent.Invoke((MethodInvoker)(() => MessageBox.Show(parent, "激活失败，激活码已过期。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information)));
 				}
 			}
 		}
@@ -403,7 +430,7 @@ public class Teldevex
 	{
 		SaveSetting("Restarting", "1","name");
 		Process.Start(System.Reflection.Assembly.GetExecutingAssembly().Location);
-		parent.Close();
+		parent.Invoke((MethodInvoker)parent.Close);
 	}
 	public bool Restarting()
 	{

@@ -90,17 +90,38 @@ public class TeldevexTests
 	}
 
 	[Fact]
-	public void UpdateCheckShowsTheChangesAndDownloadsTheNewVersion()
+	public void UpdateCheckShowsTheChangesAndDownloadsTheNewVersionOverHttps()
 	{
 		string dir = Ui.NewFolder();
 		byte[] offered = new byte[300000];
 		new System.Random(81).NextBytes(offered);
 		File.WriteAllBytes(Path.Combine(dir, "offered.exe"), offered);
+		string said = Update(dir, "offered.exe");
+		Assert.Contains("特投背单词（1.0.0 → 1.0.1）\n发现新版本，是否立即更新？\n\n 版本1.0.1\n新增导出\n修正导入\n", said);
+		Assert.Equal(offered, File.ReadAllBytes(Path.Combine(dir, "特投背单词_new.exe")));
+		Assert.True(File.Exists(Path.Combine(dir, "teldevex_update.bat")));
+		// Mono cannot start the update script: the program says so.
+		Assert.Contains("特投背单词\n更新失败：", said);
+		Assert.DoesNotContain("another thread", said);
+	}
+
+	[Fact]
+	public void AFailedDownloadIsShown()
+	{
+		string dir = Ui.NewFolder();
+		Assert.Contains("特投背单词\n更新失败：", Update(dir, "missing.exe"));
+		Assert.False(File.Exists(Path.Combine(dir, "teldevex_update.bat")));
+	}
+
+	// Starts the forum's stand-in (stubs/forum.py) offering that file, trusts its certificate, and
+	// the program with http_proxy pointing at it; gives what the program said once it says 更新失败.
+	static string Update(string dir, string file)
+	{
 		var free = new TcpListener(IPAddress.Loopback, 0);
 		free.Start();
 		int port = ((IPEndPoint)free.LocalEndpoint).Port;
 		free.Stop();
-		var forum = Process.Start(new ProcessStartInfo("python3", "forum.py " + port + " 81 1.0.1 offered.exe \" 版本1.0.1\" 新增导出 修正导入 \" 版本1.0.0\" 首个版本")
+		var forum = Process.Start(new ProcessStartInfo("python3", "forum.py " + port + " 81 1.0.1 " + file + " \" 版本1.0.1\" 新增导出 修正导入 \" 版本1.0.0\" 首个版本")
 		{
 			WorkingDirectory = dir,
 			UseShellExecute = false,
@@ -109,15 +130,37 @@ public class TeldevexTests
 		Process program = null;
 		try
 		{
+			Ui.Until(() => Listening(port));
+			var trust = new ProcessStartInfo("cert-sync", "--user forum.crt") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+			trust.EnvironmentVariables["HOME"] = Path.Combine(dir, "home");
+			trust.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
+			using (var sync = Process.Start(trust))
+			{
+				sync.StandardOutput.ReadToEnd();
+				sync.WaitForExit();
+				Assert.Equal(0, sync.ExitCode);
+			}
 			program = Ui.Start(dir, "stay", output, "http://127.0.0.1:" + port + "/");
-			Ui.Until(() => File.Exists(Path.Combine(dir, "teldevex_update.bat")));
-			Assert.Contains("特投背单词（1.0.0 → 1.0.1）\n发现新版本，是否立即更新？\n\n 版本1.0.1\n新增导出\n修正导入\n", Ui.Text(output));
-			Ui.Until(() => File.ReadAllBytes(Path.Combine(dir, "特投背单词_new.exe")).SequenceEqual(offered));
+			Ui.Until(() => Ui.Text(output).Contains("更新失败："));
+			return Ui.Text(output);
 		}
 		finally
 		{
 			program?.Kill();
 			forum.Kill();
+		}
+	}
+
+	static bool Listening(int port)
+	{
+		try
+		{
+			new TcpClient("127.0.0.1", port).Close();
+			return true;
+		}
+		catch (SocketException)
+		{
+			return false;
 		}
 	}
 }

@@ -65,7 +65,9 @@ static class Ui
 			var buttons = box.GetType().Name == "MessageBoxForm" ? (Button[])Field(box, "buttons") : null;
 			if (buttons == null || buttons[0] == null)
 				continue;
-			string said = box.Text + "\n" + Field(box, "msgbox_text");
+			// A box that another thread than the window's shows is marked so: the window is the
+			// program's to touch on its own thread only.
+			string said = (box.InvokeRequired ? "another thread: " : "") + box.Text + "\n" + Field(box, "msgbox_text");
 			if (seen.Add(box))
 			{
 				lock (Said)
