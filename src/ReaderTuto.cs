@@ -70,7 +70,7 @@ public class Teldevex
         if (dllfilename.EndsWith("_resources")) return null;
         System.Resources.ResourceManager rm = new System.Resources.ResourceManager(Application.ProductName + ".Properties.Resources", System.Reflection.Assembly.GetExecutingAssembly());
         data = (byte[])rm.GetObject(dllfilename);
-        assembly = System.Reflection.Assembly.Load(data);
+        assembly = data == null ? null : System.Reflection.Assembly.Load(data);
         
         return assembly;
     }
@@ -217,7 +217,7 @@ public class Teldevex
 		temp += "[HKEY_CLASSES_ROOT\\{0}\\shell\\open]\r\n";
 		temp += "\r\n";
 		temp += "[HKEY_CLASSES_ROOT\\{0}\\shell\\open\\command]\r\n";
-		temp += "@=\"{2} %1\"\r\n";
+		temp += "@=\"\\\"{2}\\\" \\\"%1\\\"\"\r\n";
 		temp += "\r\n";
 		File.WriteAllText(Path.GetTempPath().ToString().TrimEnd('\\') + "\\rel.reg", string.Format(temp, fileformat, filetype, path.Replace("\\", "/").Replace("/", "\\\\")), Encoding.Default);
 		Process.Start("regedit", " /s \"" + Path.GetTempPath().ToString().TrimEnd('\\') + "\\rel.reg\"");
@@ -246,12 +246,13 @@ public class Teldevex
 	{
 		string[] sizes = { "Bytes", "KB", "MB", "GB", "TB" };
 		int order = 0;
-		while (len >= 1024 && order + 1 < sizes.Length)
+		double size = len;
+		while (size >= 1024 && order + 1 < sizes.Length)
 		{
 			order++;
-			len = len/1024;
+			size = size/1024;
 		}
-		return String.Format("{0:0.##} {1}", len, sizes[order]);
+		return String.Format("{0:0.##} {1}", size, sizes[order]);
 	}
 	void AutoReg()
 	{
