@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the studio's forum, which Teldevex.AutoUpd (src/ReaderTuto.cs) reads to update
+"""Stand-in for the studio's forum, which Teldevex.AutoUpd (src/Teldevex.cs) reads to update
 the program. It serves on 127.0.0.1 the two pages that AutoUpd parses, made from its command
 line, and the file it offers, with its Content-Length, over https only: as a proxy, it takes the
 program's CONNECT for the forum's host (the program reaches it through http_proxy with its own

@@ -1,5 +1,5 @@
 /* Stand-in for kernel32.dll's GetPrivateProfileString and WritePrivateProfileString, which
- * IniFile (src/ReaderTuto.cs) calls to keep the settings in an INI file. Built into
+ * IniFile (src/Teldevex.cs) calls to keep the settings in an INI file. Built into
  * libkernel32.so beside the program, where Mono finds it for [DllImport("kernel32")].
  * Strings arrive as UTF-8; '\' in the path is read as a separator, as Windows does.
  * Sections and keys match without regard to ASCII case, as on Windows. */
