@@ -21,7 +21,7 @@ namespace 特投背单词
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.文件FToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.导入词库IToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.单词管理MToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.导出词库OToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.词库管理MToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.英译汉EToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -31,8 +31,8 @@ namespace 特投背单词
             this.隐藏词库文件HToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.退出ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.程序AToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.帮助HToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.查看帮助VToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.关于ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.注册RToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -42,7 +42,7 @@ namespace 特投背单词
             this.以上均免费ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.comboBox_knd = new System.Windows.Forms.ComboBox();
             this.listBox_words = new System.Windows.Forms.ListBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.label_word = new System.Windows.Forms.Label();
             this.button_huan = new System.Windows.Forms.Button();
             this.button_cant = new System.Windows.Forms.Button();
             this.button_sign = new System.Windows.Forms.Button();
@@ -59,7 +59,7 @@ namespace 特投背单词
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.文件FToolStripMenuItem,
-            this.程序AToolStripMenuItem,
+            this.帮助HToolStripMenuItem,
             this.注册RToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -71,7 +71,7 @@ namespace 特投背单词
             // 
             this.文件FToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.导入词库IToolStripMenuItem,
-            this.单词管理MToolStripMenuItem,
+            this.导出词库OToolStripMenuItem,
             this.词库管理MToolStripMenuItem,
             this.toolStripSeparator4,
             this.英译汉EToolStripMenuItem,
@@ -95,12 +95,12 @@ namespace 特投背单词
             this.导入词库IToolStripMenuItem.Text = "导入词库(&I)";
             this.导入词库IToolStripMenuItem.Click += new System.EventHandler(this.导入词库IToolStripMenuItem_Click);
             // 
-            // 单词管理MToolStripMenuItem
+            // 导出词库OToolStripMenuItem
             // 
-            this.单词管理MToolStripMenuItem.Name = "单词管理MToolStripMenuItem";
-            this.单词管理MToolStripMenuItem.Size = new System.Drawing.Size(165, 22);
-            this.单词管理MToolStripMenuItem.Text = "导出词库(&O)";
-            this.单词管理MToolStripMenuItem.Click += new System.EventHandler(this.单词管理MToolStripMenuItem_Click);
+            this.导出词库OToolStripMenuItem.Name = "导出词库OToolStripMenuItem";
+            this.导出词库OToolStripMenuItem.Size = new System.Drawing.Size(165, 22);
+            this.导出词库OToolStripMenuItem.Text = "导出词库(&O)";
+            this.导出词库OToolStripMenuItem.Click += new System.EventHandler(this.导出词库OToolStripMenuItem_Click);
             // 
             // 词库管理MToolStripMenuItem
             // 
@@ -143,14 +143,14 @@ namespace 特投背单词
             this.自动更新UToolStripMenuItem.Size = new System.Drawing.Size(165, 22);
             this.自动更新UToolStripMenuItem.Text = "自动检测更新(&U)";
             this.自动更新UToolStripMenuItem.CheckedChanged += new System.EventHandler(this.自动更新UToolStripMenuItem_CheckedChanged);
-            this.自动更新UToolStripMenuItem.Click += new System.EventHandler(this.自动更新UToolStripMenuItem_Click_1);
+            this.自动更新UToolStripMenuItem.Click += new System.EventHandler(this.自动更新UToolStripMenuItem_Click);
             // 
             // 隐藏词库文件HToolStripMenuItem
             // 
             this.隐藏词库文件HToolStripMenuItem.Name = "隐藏词库文件HToolStripMenuItem";
             this.隐藏词库文件HToolStripMenuItem.Size = new System.Drawing.Size(165, 22);
             this.隐藏词库文件HToolStripMenuItem.Text = "隐藏词库文件(&H)";
-            this.隐藏词库文件HToolStripMenuItem.Click += new System.EventHandler(this.隐藏词库文件HToolStripMenuItem_Click_1);
+            this.隐藏词库文件HToolStripMenuItem.Click += new System.EventHandler(this.隐藏词库文件HToolStripMenuItem_Click);
             // 
             // toolStripSeparator5
             // 
@@ -164,22 +164,22 @@ namespace 特投背单词
             this.退出ToolStripMenuItem.Text = "退出(&X)";
             this.退出ToolStripMenuItem.Click += new System.EventHandler(this.退出ToolStripMenuItem_Click);
             // 
-            // 程序AToolStripMenuItem
-            // 
-            this.程序AToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.帮助HToolStripMenuItem,
-            this.toolStripSeparator2,
-            this.关于ToolStripMenuItem});
-            this.程序AToolStripMenuItem.Name = "程序AToolStripMenuItem";
-            this.程序AToolStripMenuItem.Size = new System.Drawing.Size(61, 21);
-            this.程序AToolStripMenuItem.Text = "帮助(&H)";
-            // 
             // 帮助HToolStripMenuItem
             // 
+            this.帮助HToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.查看帮助VToolStripMenuItem,
+            this.toolStripSeparator2,
+            this.关于ToolStripMenuItem});
             this.帮助HToolStripMenuItem.Name = "帮助HToolStripMenuItem";
-            this.帮助HToolStripMenuItem.Size = new System.Drawing.Size(140, 22);
-            this.帮助HToolStripMenuItem.Text = "查看帮助(&V)";
-            this.帮助HToolStripMenuItem.Click += new System.EventHandler(this.帮助HToolStripMenuItem_Click);
+            this.帮助HToolStripMenuItem.Size = new System.Drawing.Size(61, 21);
+            this.帮助HToolStripMenuItem.Text = "帮助(&H)";
+            // 
+            // 查看帮助VToolStripMenuItem
+            // 
+            this.查看帮助VToolStripMenuItem.Name = "查看帮助VToolStripMenuItem";
+            this.查看帮助VToolStripMenuItem.Size = new System.Drawing.Size(140, 22);
+            this.查看帮助VToolStripMenuItem.Text = "查看帮助(&V)";
+            this.查看帮助VToolStripMenuItem.Click += new System.EventHandler(this.查看帮助VToolStripMenuItem_Click);
             // 
             // toolStripSeparator2
             // 
@@ -242,7 +242,7 @@ namespace 特投背单词
             this.comboBox_knd.Name = "comboBox_knd";
             this.comboBox_knd.Size = new System.Drawing.Size(121, 20);
             this.comboBox_knd.TabIndex = 1;
-            this.comboBox_knd.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBox_knd.SelectedIndexChanged += new System.EventHandler(this.comboBox_knd_SelectedIndexChanged);
             // 
             // listBox_words
             // 
@@ -255,16 +255,16 @@ namespace 特投背单词
             this.listBox_words.TabIndex = 2;
             this.listBox_words.SelectedIndexChanged += new System.EventHandler(this.listBox_words_SelectedIndexChanged);
             // 
-            // label1
+            // label_word
             // 
-            this.label1.Font = new System.Drawing.Font("Arial", 42F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.label1.ForeColor = System.Drawing.Color.Blue;
-            this.label1.Location = new System.Drawing.Point(136, 32);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(488, 152);
-            this.label1.TabIndex = 3;
-            this.label1.Text = "Teldevex";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.label_word.Font = new System.Drawing.Font("Arial", 42F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            this.label_word.ForeColor = System.Drawing.Color.Blue;
+            this.label_word.Location = new System.Drawing.Point(136, 32);
+            this.label_word.Name = "label_word";
+            this.label_word.Size = new System.Drawing.Size(488, 152);
+            this.label_word.TabIndex = 3;
+            this.label_word.Text = "Teldevex";
+            this.label_word.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // button_huan
             // 
@@ -374,7 +374,7 @@ namespace 特投背单词
             this.Controls.Add(this.button_sign);
             this.Controls.Add(this.button_cant);
             this.Controls.Add(this.button_huan);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.label_word);
             this.Controls.Add(this.listBox_words);
             this.Controls.Add(this.comboBox_knd);
             this.Controls.Add(this.menuStrip1);
@@ -406,14 +406,14 @@ namespace 特投背单词
         private System.Windows.Forms.ToolStripMenuItem 离线方式FToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem 以上均免费ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 程序AToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 帮助HToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 查看帮助VToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 关于ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 文件FToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 导入词库IToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem 单词管理MToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 导出词库OToolStripMenuItem;
         private System.Windows.Forms.ComboBox comboBox_knd;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label_word;
         private System.Windows.Forms.Button button_huan;
         private System.Windows.Forms.Button button_cant;
         private System.Windows.Forms.Button button_sign;

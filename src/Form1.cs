@@ -59,7 +59,7 @@ namespace 特投背单词
         {
             teldevex.RegOffline();
         }
-        private void 帮助HToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 查看帮助VToolStripMenuItem_Click(object sender, EventArgs e)
         {
             teldevex.OpenHelp();
         }
@@ -74,7 +74,7 @@ namespace 特投背单词
 
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_knd_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Combo items are rewritten by cnt(), which can raise this event again; comparing with
             // lastSel stops sw() from reloading when the index has not really changed.
@@ -100,7 +100,7 @@ namespace 特投背单词
             Close();
         }
 
-        private void 自动更新UToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void 自动更新UToolStripMenuItem_Click(object sender, EventArgs e)
         {
             自动更新UToolStripMenuItem.Checked = !自动更新UToolStripMenuItem.Checked;
             teldevex.SaveSetting("Update", 自动更新UToolStripMenuItem.Checked.ToString(), "name");
@@ -139,7 +139,7 @@ namespace 特投背单词
             sw();
         }
 
-        private void 单词管理MToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 导出词库OToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if(DialogResult.OK==saveFileDialog1.ShowDialog())
             {
@@ -291,7 +291,7 @@ namespace 特投背单词
             if(listBox_words.SelectedIndex>=0)
             {
                 word = listBox_words.SelectedItem.ToString();
-                label1.Text = word.Substring(0, word.IndexOf("　　　　　　　　　　"));
+                label_word.Text = word.Substring(0, word.IndexOf("　　　　　　　　　　"));
                 // The row ID is read from the text after the separator; the word column itself is
                 // not unique enough to look the row up.
                 num = int.Parse( word.Substring(word.IndexOf("　　　　　　　　　　")).Replace("　　　　　　　　　　",""));
@@ -390,11 +390,11 @@ namespace 特投背单词
         {
             if(英译汉EToolStripMenuItem.Checked)
             {
-                MessageBox.Show(label1.Text + " " + ch, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(label_word.Text + " " + ch, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
-                MessageBox.Show(ch + " " + label1.Text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ch + " " + label_word.Text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             if (comboBox_knd.SelectedIndex == 1)
             {//往不会的方向改
@@ -453,7 +453,7 @@ namespace 特投背单词
 
         }
 
-        private void 隐藏词库文件HToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void 隐藏词库文件HToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if(FileHiding("words.mdb"))
             {
@@ -489,7 +489,7 @@ namespace 特投背单词
             }
                 
         }
-        private void WriteFile1(string Filename) {
+        private void ExportWords(string Filename) {
             if (Filename.EndsWith(".mdb"))
             {
                 File.Copy("words.mdb", Filename, true);
@@ -535,11 +535,11 @@ namespace 特投背单词
             if (FileHiding("words.mdb"))
             {
                 ShowFile("words.mdb");
-                WriteFile1(Filename);
+                ExportWords(Filename);
                 HideFile("words.mdb");
             }
             else
-                WriteFile1(Filename);
+                ExportWords(Filename);
         }
 
         private void Form1_MouseDown(object sender, MouseEventArgs e)

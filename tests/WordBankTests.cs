@@ -16,7 +16,7 @@ public class WordBankTests
 
 	static string Label()
 	{
-		return Ui.Get<Label>("label1").Text;
+		return Ui.Get<Label>("label_word").Text;
 	}
 
 	static void Click(string name)
