@@ -219,8 +219,8 @@ public class Teldevex
 		temp += "[HKEY_CLASSES_ROOT\\{0}\\shell\\open\\command]\r\n";
 		temp += "@=\"\\\"{2}\\\" \\\"%1\\\"\"\r\n";
 		temp += "\r\n";
-		File.WriteAllText(Path.GetTempPath().ToString().TrimEnd('\\') + "\\rel.reg", string.Format(temp, fileformat, filetype, path.Replace("\\", "/").Replace("/", "\\\\")), Encoding.Default);
-		Process.Start("regedit", " /s \"" + Path.GetTempPath().ToString().TrimEnd('\\') + "\\rel.reg\"");
+		File.WriteAllText(Path.GetTempPath().TrimEnd('\\') + "\\rel.reg", string.Format(temp, fileformat, filetype, path.Replace("\\", "/").Replace("/", "\\\\")), Encoding.Default);
+		Process.Start("regedit", " /s \"" + Path.GetTempPath().TrimEnd('\\') + "\\rel.reg\"");
 	}
 	public void downperc(object sender, DownloadProgressChangedEventArgs e)
 	{
@@ -352,18 +352,6 @@ public class Teldevex
 			}
 			try
 			{
-			}
-			catch
-			{
-			}
-			try
-			{
-			}
-			catch
-			{
-			}
-			try
-			{
 				Environment.Exit(0);
 			}
 			catch
@@ -467,18 +455,18 @@ public class Teldevex
 				if (NeedExit)
 				{
 					MessageBox.Show("已经打开了哦！", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-					Process CurrentProcess = System.Diagnostics.Process.GetCurrentProcess();
-					Process Process = null;
+					Process CurrentProcess = Process.GetCurrentProcess();
+					Process other = null;
 					foreach (Process p in Processes)
 					{
 						if (p.Id != CurrentProcess.Id)
 						{
-							Process = p;
+							other = p;
 							break;
 						}
 					}
-					ShowWindowAsync(Process.MainWindowHandle, 1);
-					SetForegroundWindow(Process.MainWindowHandle);
+					ShowWindowAsync(other.MainWindowHandle, 1);
+					SetForegroundWindow(other.MainWindowHandle);
 					Teldevex.Exit(this);
 				}
 				return false;
@@ -516,7 +504,6 @@ public class Teldevex
             path = path.TrimEnd('\\') + "\\";
         }
         string fn = filename.Substring(0,filename.LastIndexOf('.'));
-        string fex = filename.Substring(filename.LastIndexOf('.'));
         if (!File.Exists(path + filename)|overwrite)
         {
             var data = new System.Resources.ResourceManager(Application.ProductName + ".Properties.Resources", System.Reflection.Assembly.GetExecutingAssembly()).GetObject(fn);
@@ -607,7 +594,7 @@ class IniFile
     public string IniReadValue(string section, string key, string def="")
     {
         StringBuilder temp = new StringBuilder(255);
-        int i = GetPrivateProfileString(section, key, "", temp,
+        GetPrivateProfileString(section, key, "", temp,
                     255, Path);
         return "".Equals(temp.ToString()) ? def : temp.ToString();
     }
