@@ -48,6 +48,9 @@ public class TeldevexTests
 		finally
 		{
 			Ui.Hold = null;
+			// The held box is closed before the window is used again: a box opened over it would keep
+			// it open, and the window disabled.
+			Ui.Until(() => form.Enabled);
 		}
 		Assert.Equal("", ((Teldevex)Ui.Field(form, "teldevex")).GetSetting("register"));
 		Assert.EndsWith("未注册", form.Text);
