@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -184,11 +185,24 @@ static class Ui
 		string dir = Path.Combine(Folders, Guid.NewGuid().ToString());
 		Directory.CreateDirectory(Path.Combine(dir, "home"));
 		foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => !f.EndsWith("words.mdb")))
-			File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-		File.Copy(Assembly.GetExecutingAssembly().Location, Path.Combine(dir, "背单词.exe"));
-		File.Copy(Path.Combine(dir, Application.ProductName), Path.Combine(dir, "背单词"));
+			Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+		Copy(Assembly.GetExecutingAssembly().Location, Path.Combine(dir, "背单词.exe"));
+		Copy(Path.Combine(dir, Application.ProductName), Path.Combine(dir, "背单词"));
+		chmod(Path.Combine(dir, "背单词"), Convert.ToInt32("755", 8));
 		return dir;
 	}
+
+	// Mono's File.Copy (sendfile) was seen to spin for ever here, its copy one block short: files are
+	// copied through streams, and the launcher made executable again.
+	static void Copy(string from, string to)
+	{
+		using (var source = File.OpenRead(from))
+		using (var target = File.Create(to))
+			source.CopyTo(target);
+	}
+
+	[DllImport("libc")]
+	static extern int chmod(string path, int mode);
 
 	// Starts the program in that folder, with the folder's home for its settings; out gathers its output.
 	public static Process Start(string dir, string mode, StringBuilder output, string proxy = null)
