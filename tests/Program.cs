@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using Xunit;
 using Xunit.Runner.InProc.SystemConsole;
 
@@ -16,8 +17,13 @@ static class Program
 		int result = ConsoleRunner.Run(args).GetAwaiter().GetResult();
 		if (Directory.Exists(Ui.Folders))
 			Directory.Delete(Ui.Folders, true);
-		// Teldevex's threads never end: the program ends them the same way (Teldevex.Exit).
-		Environment.Exit(result);
+		// Teldevex's threads never end, and Mono's own end was seen to hang while the clipboard's watch
+		// was inside Mono's X11 code: the process ends at once, with the tests' result.
+		Console.Out.Flush();
+		_exit(result);
 		return result;
 	}
+
+	[DllImport("libc")]
+	static extern void _exit(int status);
 }
